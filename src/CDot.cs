@@ -1,0 +1,83 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Plays a fixed eleven-point path once, then destroys its own object.
+/// </summary>
+public class CDot : MonoBehaviour
+{
+    /// <summary>
+    /// Vector3 values are stored in Vector2 fields, so the z of 0 is dropped.
+    /// </summary>
+    Vector2 point1 = new Vector3(1.665f, 15.071f, 0);      // 시작점
+    Vector2 point2 = new Vector3(2.9f, 15.071f, 0);
+    Vector2 point3 = new Vector3(3.3f, 15.669f, 0);
+    Vector2 point4 = new Vector3(3.6f, 14.67f, 0);
+    Vector2 point5 = new Vector3(4.1f, 16.011f, 0);
+    Vector2 point6 = new Vector3(4.5f, 14.497f, 0);
+    Vector2 point7 = new Vector3(5f, 15.8f, 0);
+    Vector2 point8 = new Vector3(5.3f, 15.071f, 0);
+    Vector2 point9 = new Vector3(6.187f, 15.071f, 0);
+    Vector2 point10 = new Vector3(7.187f, 15.071f, 0);
+    Vector2 point11 = new Vector3(7.8f, 15.071f, 0);
+
+    // Use this for initialization
+    void Start()
+    {
+        StartCoroutine("BuffCoroutine");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    IEnumerator BuffCoroutine()
+    {
+        float time = 0.4f;
+
+        // Each segment lasts 0.4 s and the wait matches it, so the next segment starts where this
+        // one ends. If the durations and the wait differ, segments overlap or pause.
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point1, point2, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point2, point3, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point3, point4, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point4, point5, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point5, point6, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point6, point7, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point7, point8, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point8, point9, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point9, point10, 0.4f));
+        yield return new WaitForSeconds(time);
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point10, point11, 0.4f));
+        // The object is destroyed right after the last segment starts, about 3.6 s after Start
+        // (nine waits of 0.4 s).
+        Destroy(gameObject);
+        yield return null;
+
+    }
+
+    IEnumerator GameObjectMoveCoroutine1(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
+    {
+        float i = 0.0f;
+        // Rate of progress per second; for example, time 0.4 gives 2.5, about 24 frames at 60 fps.
+        float Value = 1.0f / time;
+
+        while (i < 1.0f)
+        {
+            i += Time.deltaTime * Value;
+            // i can pass 1 on the last frame, but Lerp clamps it, so the move ends exactly on
+            // endPos.
+            thisTransform.position = Vector3.Lerp(startPos, endPos, i);
+            yield return null;
+        }
+    }
+}
