@@ -63,14 +63,13 @@ public class CTileManager : MonoBehaviour
                 CTileBase tile=null;
 
                 
-                // id 0–3 uses tiletypes, 4–7 tiletypes1, and 8 and above tiletypes2, because the
-                // later check overwrites the tile.
+                // id 0–3 uses tiletypes, 4–7 tiletypes1, and 8 and above tiletypes2.
                 if (id < 4)
                 {
                     // Row-major index: width 10, x 3, y 2 gives 23. Rows go downward through -y.
                     tile = CreateTile(_tilePrefabs[int.Parse(_tileMapInfo.tiletypes[(y * _tileMapInfo.width) + x])], offset + new Vector2(x * _tileSize, -y * _tileSize));
                 }
-                if (id >= 4)
+                if (id >= 4 && id < 8)
                 {
                     tile = CreateTile(_tilePrefabs[int.Parse(_tileMapInfo.tiletypes1[(y * _tileMapInfo.width) + x])], offset + new Vector2(x * _tileSize, -y * _tileSize));
                 }

@@ -65,11 +65,11 @@ public class CWave : MonoBehaviour
             Instantiate(DotPrefab[0], indexPeth[0].transform.position, Quaternion.identity);
             yield return new WaitForSeconds(t);
 
+            // The two beeps fall on the first dot of DotPrefab[1] and of DotPrefab[8].
+            SoundManager.instance.PlaySound3();
             Instantiate(DotPrefab[1], indexPeth[0].transform.position, Quaternion.identity);
             yield return new WaitForSeconds(t);
 
-            // The two beeps fall on the first dot of DotPrefab[1] and of DotPrefab[8].
-            SoundManager.instance.PlaySound3();
             Instantiate(DotPrefab[1], indexPeth[0].transform.position, Quaternion.identity);
             yield return new WaitForSeconds(t);
 

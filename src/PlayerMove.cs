@@ -13,6 +13,7 @@ public class PlayerMove : MonoBehaviour
 
     void FixedUpdate()
     {
+        LRUD();
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
