@@ -58,8 +58,9 @@ public class CDot : MonoBehaviour
         StartCoroutine(GameObjectMoveCoroutine1(transform, point9, point10, 0.4f));
         yield return new WaitForSeconds(time);
         StartCoroutine(GameObjectMoveCoroutine1(transform, point10, point11, 0.4f));
-        // The object is destroyed right after the last segment starts, about 3.6 s after Start
-        // (nine waits of 0.4 s).
+        yield return new WaitForSeconds(time);
+        // The object is destroyed once the last segment ends, about 4 s after Start (ten waits
+        // of 0.4 s).
         Destroy(gameObject);
         yield return null;
 
