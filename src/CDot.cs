@@ -37,27 +37,26 @@ public class CDot : MonoBehaviour
     {
         float time = 0.4f;
 
-        // Each segment lasts 0.4 s and the wait matches it, so the next segment starts where this
-        // one ends. If the durations and the wait differ, segments overlap or pause.
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point1, point2, 0.4f));
+        // Each segment and each wait last time, so the next segment starts where this one ends.
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point1, point2, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point2, point3, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point2, point3, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point3, point4, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point3, point4, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point4, point5, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point4, point5, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point5, point6, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point5, point6, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point6, point7, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point6, point7, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point7, point8, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point7, point8, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point8, point9, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point8, point9, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point9, point10, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point9, point10, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point10, point11, 0.4f));
+        StartCoroutine(GameObjectMoveCoroutine1(transform, point10, point11, time));
         yield return new WaitForSeconds(time);
         // The object is destroyed once the last segment ends, about 4 s after Start (ten waits
         // of 0.4 s).
