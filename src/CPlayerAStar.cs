@@ -153,9 +153,7 @@ public class CPlayerAStar : MonoBehaviour
 
     IEnumerator MoveStartCoroutine()
     {
-        Vector2 ts = new Vector2(startPosition.x, startPosition.y);
-        Vector2 te = new Vector2(tPositon.x, tPositon.y);
-        yield return StartCoroutine(GameObjectMoveCoroutine(transform, ts, te, 0.1f));
+        yield return StartCoroutine(GameObjectMoveCoroutine(transform, startPosition, tPositon, 0.1f));
         _isMoving = false;
     }
 
