@@ -38,25 +38,25 @@ public class CDot : MonoBehaviour
         float time = 0.4f;
 
         // Each segment and each wait last time, so the next segment starts where this one ends.
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point1, point2, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point1, point2, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point2, point3, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point2, point3, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point3, point4, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point3, point4, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point4, point5, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point4, point5, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point5, point6, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point5, point6, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point6, point7, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point6, point7, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point7, point8, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point7, point8, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point8, point9, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point8, point9, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point9, point10, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point9, point10, time));
         yield return new WaitForSeconds(time);
-        StartCoroutine(GameObjectMoveCoroutine1(transform, point10, point11, time));
+        StartCoroutine(GameObjectMoveCoroutine(transform, point10, point11, time));
         yield return new WaitForSeconds(time);
         // The object is destroyed once the last segment ends, about 4 s after Start (ten waits
         // of 0.4 s).
@@ -65,7 +65,7 @@ public class CDot : MonoBehaviour
 
     }
 
-    IEnumerator GameObjectMoveCoroutine1(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
+    IEnumerator GameObjectMoveCoroutine(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         float i = 0.0f;
         // Rate of progress per second; for example, time 0.4 gives 2.5, about 24 frames at 60 fps.
